@@ -1405,9 +1405,9 @@ namespace CodeProjectWizardDemoo
 
 		private void wizardPage2_CloseFromNext(object sender, Gui.Wizard.PageEventArgs e)
 		{
-			// Equal dates pass; only From later than To is rejected. Both values include the time
-			// of day.
-			if (DateTime.Compare (this.dtpFrom.Value, this.dtpTo.Value) > 0) 
+			// Equal dates pass; only From later than To is rejected. Only the days count, as the
+			// pickers show them and the report reads them.
+			if (DateTime.Compare (this.dtpFrom.Value.Date, this.dtpTo.Value.Date) > 0) 
 			{
 				MessageBox.Show ("The From date must occour before the To date", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				// Setting e.Page to the current page keeps the wizard on the date page.
