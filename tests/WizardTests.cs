@@ -162,13 +162,14 @@ public class WizardTests
 	public void RunsSplitOnlyWhereTheStatusChangesAndAnyStatusButOneIsDown()
 	{
 		using (WizardDriver wizard = new WizardDriver(Check("HTTP", "10:00:00", 1), Check("HTTP", "10:05:00", 1), Check("HTTP", "10:10:00", 1),
-			Check("MySQL", "10:00:00", 1), Check("MySQL", "10:05:00", 2), Check("MySQL", "10:10:00", 0), Check("MySQL", "10:15:00", -1)))
+			Check("MySQL", "10:00:00", 2), Check("MySQL", "10:05:00", 0), Check("MySQL", "10:10:00", 1), Check("MySQL", "10:15:00", -1)))
 		{
 			string report = wizard.Report("rbDetailedReport", "rbTXT", "report.txt", Day, Day);
 			Assert.Contains(Lines("HTTP", "24.03.2006 10:00:00-24.03.2006 10:10:00 - OK - 0 days 0 hours 10 minutes 0 seconds", ""), report);
 			Assert.Contains(Lines("MySQL",
-				"24.03.2006 10:00:00-24.03.2006 10:05:00 - OK - 0 days 0 hours 5 minutes 0 seconds",
-				"24.03.2006 10:05:00-24.03.2006 10:15:00 - Failure - 0 days 0 hours 10 minutes 0 seconds", ""), report);
+				"24.03.2006 10:00:00-24.03.2006 10:10:00 - Failure - 0 days 0 hours 10 minutes 0 seconds",
+				"24.03.2006 10:10:00-24.03.2006 10:15:00 - OK - 0 days 0 hours 5 minutes 0 seconds",
+				"24.03.2006 10:15:00-24.03.2006 10:15:00 - Failure - 0 days 0 hours 0 minutes 0 seconds", ""), report);
 		}
 	}
 
