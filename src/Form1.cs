@@ -66,6 +66,7 @@ namespace CodeProjectWizardDemoo
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			DoLocalize ();
 		}
 
 		/// <summary>
@@ -728,7 +729,7 @@ namespace CodeProjectWizardDemoo
 				// label1, 2 rbDetailedReport, 3 hdrChooseRoute, 4 rbSummaryReport. Reordering
 				// those calls makes the "as" casts return null.
 				Label lblIntro = p.Controls [0] as Label;
-				lblIntro.Text = "This report type will create a detailed overview of down- and uptimes";
+				lblIntro.Text = "This report type will create a summary about the availability of the selected ressources";
 
 				Label lblFull = p.Controls [1] as Label;
 				lblFull.Text = "This report type will create a detailed overview of down- and uptimes";

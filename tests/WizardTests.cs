@@ -26,6 +26,8 @@ public class WizardTests
 		{
 			Assert.Same(wizard.Get<WizardPage>("wizardPage1"), wizard.Page);
 			Assert.True(wizard.Wizard.NextEnabled);
+			Assert.Equal("Create Summary Report", wizard.Get<RadioButton>("rbSummaryReport").Text);
+			Assert.StartsWith("This report type will create a summary", wizard.Get<Label>("label2").Text);
 			foreach (string page in new[] { "wpChooseRoute", "wizardPage2", "wpFilter", "wizardPage5", "wizardPage3" })
 			{
 				wizard.Next();
