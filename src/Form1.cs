@@ -647,6 +647,7 @@ namespace CodeProjectWizardDemoo
 			}
 
 			string AppPath = Convert.ToString (rk.GetValue ("AppPath"));
+			rk.Close ();
 			return AppPath;
 		}
 
@@ -820,7 +821,7 @@ namespace CodeProjectWizardDemoo
 					sqlCmd.Connection         = conn;
 					conn.Open();
 					
-					host = (string)sqlCmd.ExecuteScalar ();
+					host = Convert.ToString (sqlCmd.ExecuteScalar ());
 					conn.Close();
 				}
 
@@ -1290,12 +1291,14 @@ namespace CodeProjectWizardDemoo
 		{
 			
 			// Old .tmp files are removed first so the report holds only the resources generated
-			// now. The temp files are built when this page is shown, and CloseFromNext later turns
-			// them into the chosen format.
+			// now, each with the empty file of the same name that GetTempFileName left in the
+			// system temp folder. The temp files are built when this page is shown, and
+			// CloseFromNext later turns them into the chosen format.
 			DirectoryInfo CleanTemp = new DirectoryInfo (this.getAppPath() + @"\Temp");
 			FileInfo[] tempFiles = CleanTemp.GetFiles ("*.tmp");
 			foreach (FileInfo f in tempFiles) 
 			{
+				File.Delete (System.IO.Path.Combine (System.IO.Path.GetTempPath (), f.Name));
 				f.Delete();
 			}
 	
@@ -1304,10 +1307,9 @@ namespace CodeProjectWizardDemoo
 				if (this.rbAllRessources.Checked) 
 				{
 					string ressource = this.clbRessources.Items[i].ToString ();
-					// Takes the text after the first "-" plus its trailing space, matching the
-					// "host - resource" items built in wpFilter_ShowFromNext. A host containing
-					// "-" would shift the cut.
-					ressource = ressource.Substring (ressource.IndexOf ("-") + 2);
+					// Takes the text after the first " - ", matching the "host - resource" items
+					// built in wpFilter_ShowFromNext.
+					ressource = ressource.Substring (ressource.IndexOf (" - ") + 3);
 					
 					// The upper bound is To plus one day because FormatDateTime cuts it to
 					// midnight; To 03/24 becomes #03/25/yyyy#, so checks made on 03/24 are still
@@ -1317,7 +1319,7 @@ namespace CodeProjectWizardDemoo
 				else if (this.clbRessources.GetItemChecked (i))
 				{
 					string ressource = this.clbRessources.Items[i].ToString ();
-					ressource = ressource.Substring (ressource.IndexOf ("-") + 2);
+					ressource = ressource.Substring (ressource.IndexOf (" - ") + 3);
 
 					this.GenerateRessourceReport (ressource, this.dtpFrom.Value.ToString (), this.dtpTo.Value.AddDays (1).ToString());
 				}

@@ -10,7 +10,7 @@ public class WizardTests
 
 	static object[] Check(string ressource, string time, int status, int day = 24)
 	{
-		return new object[] { ressource, ressource == "MySQL" ? "db01" : "web01", "2006-03-" + day + " " + time, status };
+		return new object[] { ressource, ressource == "MySQL" ? "db-01" : "web01", "2006-03-" + day + " " + time, status };
 	}
 
 	static readonly object[][] Checks =
@@ -71,15 +71,15 @@ public class WizardTests
 	[Fact]
 	public void FilterListsEachResourceAndReportsOnlyTheCheckedOnes()
 	{
-		using (WizardDriver wizard = new WizardDriver(Checks))
+		using (WizardDriver wizard = new WizardDriver(Checks.Append(new object[] { "FTP", DBNull.Value, "2006-03-24 10:00:00", 1 }).ToArray()))
 		{
 			wizard.ToFilter("rbDetailedReport", Day, Day);
 			CheckedListBox list = wizard.Get<CheckedListBox>("clbRessources");
-			Assert.Equal(new[] { "web01 - HTTP", "db01 - MySQL" }, list.Items.Cast<string>());
+			Assert.Equal(new[] { " - FTP", "web01 - HTTP", "db-01 - MySQL" }, list.Items.Cast<string>());
 			Assert.False(list.Enabled);
 			wizard.Get<RadioButton>("rbChooseRessources").Checked = true;
 			Assert.True(list.Enabled);
-			list.SetItemChecked(0, false);
+			list.SetItemChecked(1, false);
 			string report = wizard.Report("rbTXT", "report.txt");
 			Assert.Contains("MySQL", report);
 			Assert.DoesNotContain("HTTP", report);
