@@ -729,8 +729,8 @@ namespace CodeProjectWizardDemoo
 				// Indexes follow the Controls.Add order in InitializeComponent: 0 label2, 1
 				// label1, 2 rbDetailedReport, 3 hdrChooseRoute, 4 rbSummaryReport. Reordering
 				// those calls makes the "as" casts return null.
-				Label lblIntro = p.Controls [0] as Label;
-				lblIntro.Text = "This report type will create a summary about the availability of the selected ressources";
+				Label lblShort = p.Controls [0] as Label;
+				lblShort.Text = "This report type will create a summary about the availability of the selected ressources";
 
 				Label lblFull = p.Controls [1] as Label;
 				lblFull.Text = "This report type will create a detailed overview of down- and uptimes";
@@ -747,8 +747,8 @@ namespace CodeProjectWizardDemoo
 				w.btnBack.Text = "< Zurück";
 				w.btnNext.Text = "Weiter >";
 				
-				Label lblIntro = p.Controls [0] as Label;
-				lblIntro.Text = "Dieser Report erzeugt eine Zusammenfassung der Up- und Downzeiten";
+				Label lblShort = p.Controls [0] as Label;
+				lblShort.Text = "Dieser Report erzeugt eine Zusammenfassung der Up- und Downzeiten";
 				
 				Label lblFull = p.Controls [1] as Label;
 				lblFull.Text = "Dieser Report erzeugt eine detailierte Übersicht der selektierten Ressourcen";
