@@ -860,11 +860,11 @@ namespace CodeProjectWizardDemoo
 				// FormatDateTime. BETWEEN includes both ends, and with the time part dropped each
 				// bound is midnight of its day.
 				string strCmd = "SELECT CheckTime, CheckStatus FROM Log WHERE CheckTime BETWEEN #" + FormatDateTime (FromDate) + "# AND #" + FormatDateTime (ToDate) + "# AND Ressource=?";
-				OleDbDataAdapter myCommand = new OleDbDataAdapter (strCmd, conn);
-				myCommand.SelectCommand.Parameters.AddWithValue ("@Ressource", Ressource);
+				OleDbDataAdapter myAdapter = new OleDbDataAdapter (strCmd, conn);
+				myAdapter.SelectCommand.Parameters.AddWithValue ("@Ressource", Ressource);
 				DataSet myDataSet = new DataSet ();
-				myCommand.Fill (myDataSet, "Languages");
-				DataTable myDataTable = myDataSet.Tables["Languages"];
+				myAdapter.Fill (myDataSet, "Log");
+				DataTable myDataTable = myDataSet.Tables["Log"];
 				
 				for (int i=0;i<myDataTable.Rows.Count;i++)
 				{
