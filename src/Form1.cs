@@ -885,7 +885,7 @@ namespace CodeProjectWizardDemoo
 				start = Convert.ToDateTime (StatusList.GetKey (0)); 
 			
 				// Only an exact "1" counts as up; every other status value counts as down.
-				if (StatusList.Get (0).ToString () == "1")
+				if (StatusList.Get (0) == "1")
 					status = true;
 				else
 					status = false;
@@ -897,7 +897,7 @@ namespace CodeProjectWizardDemoo
 				for (int i=0;i<StatusList.Count;i++)
 				{
 					
-					if (StatusList.Get (i).ToString () == "1")
+					if (StatusList.Get (i) == "1")
 						newstatus = true;
 					else
 						newstatus = false;
@@ -913,7 +913,7 @@ namespace CodeProjectWizardDemoo
 
 						start = Convert.ToDateTime(StatusList.GetKey (i));
 
-						if (StatusList.Get (i).ToString () == "1")
+						if (StatusList.Get (i) == "1")
 							status = true;
 						else
 							status = false;
@@ -923,7 +923,7 @@ namespace CodeProjectWizardDemoo
 					{
 						end = Convert.ToDateTime(StatusList.GetKey (i));
 						
-						if (StatusList.Get (i).ToString () == "1")
+						if (StatusList.Get (i) == "1")
 							Records.Add (start.ToString () + "-" + end.ToString () + " - OK");
 						else
 							Records.Add (start.ToString () + "-" + end.ToString () + " - Failure");
