@@ -838,8 +838,7 @@ namespace CodeProjectWizardDemoo
 		/// </summary>
 		private string FormatDateTime (string DateTimeValue)
 		{
-			string dt = DateTimeValue;
-			dt = dt.Substring (0, dt.IndexOf(" "));
+			string dt = DateTimeValue.Substring (0, DateTimeValue.IndexOf(" "));
 
 			string month = dt.Substring (3, 2);
 			string day = dt.Substring (0, 2);
@@ -988,18 +987,14 @@ namespace CodeProjectWizardDemoo
 
 		private string ParseFrom (string line)
 		{
-			string from = line;
-			from = from.Substring (0, from.IndexOf("-"));
-			return from;
+			return line.Substring (0, line.IndexOf("-"));
 		}
 	
 		private string ParseTo (string line)
 		{
-			string to = line;
 			// Takes the 19 characters after the first "-", the length of "dd.MM.yyyy HH:mm:ss". A
 			// resource name line that happens to contain "-" yields an unrelated slice.
-			to = to.Substring (to.IndexOf("-") + 1, 19);
-			return to;
+			return line.Substring (line.IndexOf("-") + 1, 19);
 		}
 
 		private string ParseSum (string line)
@@ -1012,15 +1007,13 @@ namespace CodeProjectWizardDemoo
 			{
 				if (line.IndexOf (".", 2, 1) == 2 && line.IndexOf (":", 13, 1) == 13)
 				{
-					TimeSpan ts = new TimeSpan ();
-					
 					string FromTime = ParseFrom (line);
 					string ToTime = ParseTo (line);
 					
 					DateTime from = Convert.ToDateTime (FromTime);
 					DateTime to = Convert.ToDateTime (ToTime);
 					
-					ts = to.Subtract (from);
+					TimeSpan ts = to.Subtract (from);
 					
 					return ts.Days.ToString () + " days " + ts.Hours.ToString () + " hours " + ts.Minutes.ToString () + " minutes " + ts.Seconds.ToString () + " seconds";
 				}
